@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// The help screen, with one OK button that raises button_k.
+/// </summary>
+public class control_help
+{
+
+	public event OnClickEvent button_k;
+	public delegate void OnClickEvent ();
+
+	private Texture2D help_dailog;
+	private GUISkin 	button_helpok;
+	public	 bool       isshow;
+	public  Rect       rect;
+
+	// Use this for initialization
+	public control_help ()
+	{
+		help_dailog = (Texture2D)Resources.Load ("Dialogs/help", typeof(Texture2D));
+	
+		button_helpok = (GUISkin)Resources.Load ("GUISkins/Game Play/button_help_ok", typeof(GUISkin));
+		
+		rect = new Rect (
+			Screen.width / 2 - Utils.getX (help_dailog.width) / 2,
+			Screen.height / 2 - Utils.getY (help_dailog.height) / 2,
+			Utils.getX (help_dailog.width),
+			Utils.getY (help_dailog.height)); 
+	}
+	
+	/// <summary>
+	/// Only sets the flag; the help screen appears on the next OnGUI call.
+	/// </summary>
+	public void showed ()
+	{
+		isshow = true;
+	}
+	
+	public void notshow ()
+	{
+		isshow = false;
+	}
+	
+	public void OnGUI ()
+	{
+		if (isshow == true) {
+			// Sets GUI depth 1 for the help screen's controls when it is shown; unlike the other
+			// dialogs, it draws no full-screen overlay.
+			GUI.depth = 1;
+	
+			GUI.DrawTexture (rect, help_dailog);
+			
+			GUI.skin = button_helpok;
+			if (GUI.Button (new Rect (Utils.getX (450), Utils.getY (305), Utils.getX (button_helpok.button.active.background.width), Utils.getY (button_helpok.button.active.background.height)), string.Empty)) {
+				// button_k must have a subscriber, and the help screen stays visible until notshow
+				// is called.
+				button_k ();
+			}
+		}
+	}
+}
