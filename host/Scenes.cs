@@ -171,7 +171,7 @@ static class Scenes
         Box("garbage area", 0, -15, new Vector3(8, 4, 4), "Finish").GetComponent<BoxCollider>().isTrigger = true;
         Make("errow", 0, 4, 0).AddComponent<lookat>().target = garbage.transform;
 
-        HurdleManager hurdles = Make("HurdleManager", 0, -10, 0).AddComponent<HurdleManager>();
+        HurdleManager hurdles = Make("HurdleManager", 0, 0).AddComponent<HurdleManager>();
         hurdles.Hurdles = new Hurdle[3];
         for (int i = 0; i < 3; i++)
         {

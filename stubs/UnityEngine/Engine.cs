@@ -88,11 +88,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sends a message to every script of the scene's active objects.</summary>
+        /// <summary>Sends a message to every started and enabled script of the scene's active objects.</summary>
         public static void Broadcast(string message)
         {
             foreach (MonoBehaviour behaviour in Behaviours())
-                if (Runs(behaviour))
+                if (behaviour.started && Runs(behaviour))
                     Send(behaviour, message);
         }
 
@@ -192,23 +192,19 @@ namespace UnityEngine
             toDestroy.Add(obj);
         }
 
+        // The scripts destroy components only.
         static void DestroyNow(Object obj)
         {
-            Component component = obj as Component;
-            if (component != null)
-                component.gameObject.components.Remove(component);
-            else
-                objects.RemoveAll(o => o.transform.IsChildOf(((GameObject)obj).transform));
-            MarkDestroyed(obj);
+            Component component = (Component)obj;
+            component.gameObject.components.Remove(component);
+            component.destroyed = true;
         }
 
-        static void MarkDestroyed(Object obj)
+        static void MarkDestroyed(GameObject obj)
         {
             obj.destroyed = true;
-            GameObject gameObject = obj as GameObject;
-            if (gameObject != null)
-                foreach (Component component in gameObject.components)
-                    component.destroyed = true;
+            foreach (Component component in obj.components)
+                component.destroyed = true;
         }
 
         internal static Object[] FindObjectsOfType(Type type)

@@ -131,10 +131,5 @@ namespace UnityEngine
             float pitch = -MathF.Asin(Math.Clamp(look.Y, -1, 1));
             rotation = new Quaternion(Num.Quaternion.CreateFromYawPitchRoll(yaw, pitch, 0));
         }
-
-        internal bool IsChildOf(Transform ancestor)
-        {
-            return this == ancestor || (parentTransform != null && parentTransform.IsChildOf(ancestor));
-        }
     }
 }
