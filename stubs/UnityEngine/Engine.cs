@@ -257,8 +257,10 @@ namespace UnityEngine
                 }
             }
             HashSet<Rigidbody> pushed = new HashSet<Rigidbody>();
-            foreach (Collider mover in Colliders().Where(c => c.transform.lastMove.magnitude > 0))
-                foreach (Collider other in Colliders())
+            // The messages may have moved or hidden objects, so the colliders are read again, once.
+            colliders = Colliders();
+            foreach (Collider mover in colliders.Where(c => c.transform.lastMove.magnitude > 0))
+                foreach (Collider other in colliders)
                 {
                     Rigidbody body = other.rigidbody;
                     if (body && !body.isKinematic && !SameBody(mover, other) && !pushed.Contains(body) && mover.Overlaps(other))
