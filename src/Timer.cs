@@ -85,13 +85,8 @@ public class Timer : MonoBehaviour {
 	}
 
 	public void Decrement(float t){
-		// Moving start earlier adds elapsed time. A start below zero resets the timer.
+		// Moving start earlier adds elapsed time, even past the time since load (a start below zero).
 		start = start - t;
-
-		if (start < 0)
-		{
-			this.reset();
-		}
 	}
 	
 	public int GetElapsedTime(){

@@ -47,7 +47,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void IncrementAndDecrementMoveTheStartAndResetPastTheirLimits()
+    public void IncrementAndDecrementMoveTheStartAndIncrementResetsPastNow()
     {
         Level(1);
         Run("tap okButton", "wait 10");
@@ -61,8 +61,11 @@ public class RuleTests : Play
         Assert.Equal(0, timer.GetElapsedTime());
         Run("wait 3");
         Assert.Equal(3, timer.GetElapsedTime());
-        // Start below zero: reset as well.
+        // A penalty longer than the time since load is added, and earlier pauses stay left out.
+        timer.pause();
+        Run("wait 2");
+        timer.resume();
         timer.Decrement(20);
-        Assert.Equal(0, timer.GetElapsedTime());
+        Assert.Equal(23, timer.GetElapsedTime());
     }
 }
