@@ -24,7 +24,7 @@ public class Hurdle : MonoBehaviour
 		// hurdle.
 		if (collider.GetType () == typeof(BoxCollider) && collider.gameObject.tag == "Finish" && !IsEnter) {
 			Debug.Log ("Collider Yahi hai");
-			GameObject.Find ("HurdleManager").GetComponent<HurdleManager> ().HrudleIndex ();
+			GameObject.Find ("HurdleManager").GetComponent<HurdleManager> ().CountHurdle ();
 			IsEnter = true;
 		}
 	}

@@ -54,7 +54,7 @@ using UnityEngine;
 		{
 		}
 
-		public void HrudleIndex ()
+		public void CountHurdle ()
 		{
 			HurdleCounter++;
 

@@ -27,10 +27,10 @@ public class MainMenuScene : MonoBehaviour
             exitClassObject = exitClass.CallStatic<AndroidJavaObject>("instance");
             exitClassObject.Call("CreateExitDialog");
         }
-        ShowDailoge();
+        ShowDialoge();
     }
 
-    void ShowDailoge()
+    void ShowDialoge()
     {
         // Fires only when rateus equals 2, which makes the else branch unreachable; showing the
         // dialog resets the count so it comes back after two more exits.

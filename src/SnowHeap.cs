@@ -5,7 +5,7 @@ public class SnowHeap : MonoBehaviour {
 	private Vector3 currentPosition;
 	private float temppostion;
 	public Transform snoweffects;
-	private bool iScollided;
+	private bool isCollided;
 	public WheelCollider Wheelcol;
 	private float t;
 
@@ -27,7 +27,7 @@ public class SnowHeap : MonoBehaviour {
 			if(transform.lossyScale.y<80.0498f){
 
 			transform.localScale = new Vector3(transform.localScale.x,temppostion,transform.localScale.z);
-			iScollided = true;
+			isCollided = true;
 		}}
 		currentPosition = transform.position;
 		// Physics runs only while the plough truck is within 12 units and the wheel turns faster

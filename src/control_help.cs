@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The help screen, with one OK button that raises button_k.
+/// The help screen, with one OK button that raises button_ok.
 /// </summary>
 public class control_help
 {
 
-	public event OnClickEvent button_k;
+	public event OnClickEvent button_ok;
 	public delegate void OnClickEvent ();
 
-	private Texture2D help_dailog;
+	private Texture2D help_dialog;
 	private GUISkin 	button_helpok;
 	public	 bool       isshow;
 	public  Rect       rect;
@@ -17,15 +17,15 @@ public class control_help
 	// Use this for initialization
 	public control_help ()
 	{
-		help_dailog = (Texture2D)Resources.Load ("Dialogs/help", typeof(Texture2D));
+		help_dialog = (Texture2D)Resources.Load ("Dialogs/help", typeof(Texture2D));
 	
 		button_helpok = (GUISkin)Resources.Load ("GUISkins/Game Play/button_help_ok", typeof(GUISkin));
 		
 		rect = new Rect (
-			Screen.width / 2 - Utils.getX (help_dailog.width) / 2,
-			Screen.height / 2 - Utils.getY (help_dailog.height) / 2,
-			Utils.getX (help_dailog.width),
-			Utils.getY (help_dailog.height)); 
+			Screen.width / 2 - Utils.getX (help_dialog.width) / 2,
+			Screen.height / 2 - Utils.getY (help_dialog.height) / 2,
+			Utils.getX (help_dialog.width),
+			Utils.getY (help_dialog.height)); 
 	}
 	
 	/// <summary>
@@ -48,13 +48,13 @@ public class control_help
 			// dialogs, it draws no full-screen overlay.
 			GUI.depth = 1;
 	
-			GUI.DrawTexture (rect, help_dailog);
+			GUI.DrawTexture (rect, help_dialog);
 			
 			GUI.skin = button_helpok;
 			if (GUI.Button (new Rect (Utils.getX (450), Utils.getY (305), Utils.getX (button_helpok.button.active.background.width), Utils.getY (button_helpok.button.active.background.height)), string.Empty)) {
-				// button_k must have a subscriber, and the help screen stays visible until notshow
+				// button_ok must have a subscriber, and the help screen stays visible until notshow
 				// is called.
-				button_k ();
+				button_ok ();
 			}
 		}
 	}

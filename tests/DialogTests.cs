@@ -134,7 +134,7 @@ public class DialogTests
     {
         control_help help = new control_help();
         int clicks = 0;
-        help.button_k += () => clicks++;
+        help.button_ok += () => clicks++;
         help.showed();
         Tap(help.OnGUI, 450, 305);
         Assert.Equal(1, clicks);
