@@ -32,7 +32,7 @@ public class GameController : MonoBehaviour
     GameObject Siren;
     bool sirenPlayed;
     public AudioSource[] sirensource;
-    AudioListener As;
+    AudioListener listener;
     SpriteRenderer Sp;
 
     public SmoothFollow smoothfollow;
@@ -67,7 +67,7 @@ public class GameController : MonoBehaviour
         sirensource = gameObject.GetComponents<AudioSource>();
         MoveTheLevelNumber();
 
-        As = GameObject.Find("Main Camera").GetComponent<AudioListener>();
+        listener = GameObject.Find("Main Camera").GetComponent<AudioListener>();
         isLiftUp = false;
         isSideCam = false;
         isCraneActive = false;
@@ -146,7 +146,7 @@ public class GameController : MonoBehaviour
                     GamePause();
                     // The camera's listener is muted while paused and turned back on by the resume
                     // button.
-                    As.enabled = false;
+                    listener.enabled = false;
                     audio.PlayOneShot(TouchSound);
                 }
                 if (hit.collider.gameObject == okButton)
@@ -202,7 +202,7 @@ public class GameController : MonoBehaviour
                         cambutton.SetActive(true);
                     }
                     audio.PlayOneShot(TouchSound);
-                    As.enabled = true;
+                    listener.enabled = true;
                     ResumeGame();
                 }
                 if (hit.collider.gameObject == Nextbutton)
@@ -278,18 +278,18 @@ public class GameController : MonoBehaviour
         // Pause and resume both call this, so each Rotation's PauseThegame is expected to toggle
         // its own state.
         Rotation[] steers = FindObjectsOfType(typeof(Rotation)) as Rotation[];
-        foreach (Rotation temp in steers)
+        foreach (Rotation steer in steers)
         {
-            temp.PauseThegame();
+            steer.PauseThegame();
         }
     }
     void BrakesTheCar()
     {
         CarController[] carcont = FindObjectsOfType(typeof(CarController)) as CarController[];
         Debug.Log(carcont.Length);
-        foreach (CarController temp in carcont)
+        foreach (CarController car in carcont)
         {
-            temp.Pause(true);
+            car.Pause(true);
         }
     }
 
@@ -406,7 +406,7 @@ public class GameController : MonoBehaviour
         TimeScore.text = PlayerPrefs.GetInt("time").ToString() + " Sec";
         MoneyScore.gameObject.SetActive(true);
         MoneyScore.text = PlayerPrefs.GetInt("Score").ToString();
-        As.enabled = false;
+        listener.enabled = false;
     }
 
     IEnumerator GameComplete()
@@ -434,7 +434,7 @@ public class GameController : MonoBehaviour
         MoneyScore.gameObject.SetActive(true);
         MoneyScore.text = ScoreCalculate().ToString();
         TimeScore.text = PlayerPrefs.GetInt("time").ToString() + " Sec";
-        As.enabled = false;
+        listener.enabled = false;
     }
 
     IEnumerator CivilianKilled()
@@ -448,7 +448,7 @@ public class GameController : MonoBehaviour
         TimeScore.text = PlayerPrefs.GetInt("time").ToString() + " Sec";
         MoneyScore.gameObject.SetActive(true);
         MoneyScore.text = PlayerPrefs.GetInt("Score").ToString();
-        As.enabled = false;
+        listener.enabled = false;
     }
 
 
@@ -456,8 +456,8 @@ public class GameController : MonoBehaviour
     {
         // Each win adds 1000 to the saved score; both branches give the same sum, for example 0
         // becomes 1000 and 1000 becomes 2000.
-        int Scort = (PlayerPrefs.GetInt("Score") == 0) ? 1000 : 1000 + PlayerPrefs.GetInt("Score");
-        PlayerPrefs.SetInt("Score", Scort);
-        return Scort;
+        int score = (PlayerPrefs.GetInt("Score") == 0) ? 1000 : 1000 + PlayerPrefs.GetInt("Score");
+        PlayerPrefs.SetInt("Score", score);
+        return score;
     }
 }

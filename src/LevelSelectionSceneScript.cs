@@ -63,35 +63,35 @@ public class LevelSelectionSceneScript : MonoBehaviour {
     {
         audio.PlayOneShot(sound_touch);
     }
-    public void CheckLevelLocked(int temp)
+    public void CheckLevelLocked(int levelIndex)
     {
             Debug.Log(unlockedLevels);
                 audio.PlayOneShot(sound_touch);
-                if (temp < unlockedLevels)
+                if (levelIndex < unlockedLevels)
                 {
                     if (Application.platform == RuntimePlatform.Android && !Application.isEditor)
                     {
-                        FlurryAgent.Instance.logEvent("selectedLevel" + temp);
+                        FlurryAgent.Instance.logEvent("selectedLevel" + levelIndex);
                     }
                     // Stores the 1-based level number; level scenes sit two build indices after
                     // their 0-based button index.
-                    PlayerPrefs.SetInt("level", (temp + 1));
+                    PlayerPrefs.SetInt("level", (levelIndex + 1));
                     PlayerPrefs.Save();
                     loading.SetActive(true);
-                    Application.LoadLevel(temp + 2);
+                    Application.LoadLevel(levelIndex + 2);
                 }
                 else
                 {
-                    Debug.Log(temp);
+                    Debug.Log(levelIndex);
                 }
            
         
     }
 
-    public void LevelLockDisplay(int temp)
+    public void LevelLockDisplay(int unlockedCount)
     {
         // Locks are zero-based, so with 3 unlocked levels the locks from index 3 onward are shown.
-        for (int i = temp; i < Locks.Length; i++)
+        for (int i = unlockedCount; i < Locks.Length; i++)
         {
             Locks[i].SetActive(true);
         }

@@ -9,11 +9,11 @@ public class Lights : MonoBehaviour {
     public GameObject light;
     float current;
     public float DipperDelay;
-    float temp,temp2;
+    float lastOnTime;
 	// Use this for initialization
 	void Start () {
         current = Time.time;
-        temp = 1.5f;
+        lastOnTime = 1.5f;
 	}
 	
 	// Update is called once per frame
@@ -22,11 +22,11 @@ public class Lights : MonoBehaviour {
         {
             light.SetActive(true);
             // Records when the on phase last ran, so the off phase is timed from that moment.
-            temp = Time.time;
+            lastOnTime = Time.time;
         }
         else if(current < Time.time )
         {
-            if(temp + DipperDelay > Time.time)
+            if(lastOnTime + DipperDelay > Time.time)
             {
                 light.SetActive(false);
             }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SnowHeap : MonoBehaviour {
 
 	private Vector3 currentPosition;
-	private float temppostion;
+	private float startHeight;
 	public Transform snoweffects;
 	private bool isCollided;
 	public WheelCollider Wheelcol;
@@ -14,7 +14,7 @@ public class SnowHeap : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		currentPosition = transform.position;
-		temppostion = transform.localScale.y;
+		startHeight = transform.localScale.y;
 		t = 0;
 	}
 	
@@ -26,7 +26,7 @@ public class SnowHeap : MonoBehaviour {
 		if((transform.position - currentPosition).magnitude >0.01f){
 			if(transform.lossyScale.y<80.0498f){
 
-			transform.localScale = new Vector3(transform.localScale.x,temppostion,transform.localScale.z);
+			transform.localScale = new Vector3(transform.localScale.x,startHeight,transform.localScale.z);
 			isCollided = true;
 		}}
 		currentPosition = transform.position;
