@@ -89,12 +89,12 @@ public class GameController : MonoBehaviour
         Sprite sp = (Sprite)Resources.Load("Names/l" + (Application.loadedLevel - 1), typeof(Sprite));
         Sp.sprite = sp;
         // On completion iTween calls MoveBack on this object, which slides the banner back out.
-        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", (float)7.06, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
+        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
     }
 
     void MoveBack()
     {
-        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", (float)20.9, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
+        iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 20.9f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
     }
 
     void Update()

@@ -13,14 +13,12 @@ public class MultiResGameObject : MonoBehaviour {
         float width = Screen.width;
         float height = Screen.height;
         float x = this.transform.localScale.x;
-        float y = this.transform.localScale.y;
 
 
 
         // Multiplies by (480/800) times width/height; a 16:9 screen gives 0.6 times 1.78, about
-        // 1.07. yscale is computed but not applied.
+        // 1.07.
         float xscale = x * 480f / 800f * width / height;
-        float yscale = y * 800f / 480f * width / height;
 
         if (MultiresScale) {
             this.transform.localScale = new Vector3(xscale, this.transform.localScale.y, this.transform.localScale.z);

@@ -19,20 +19,10 @@ public class MultiresolutionObject : MonoBehaviour
         float width = Screen.width;
         float height = Screen.height;
         float x = this.transform.localScale.x;
-        float y = this.transform.localScale.y;
 
-        float xscale = x * 480f / 800f * height / width;
-        float xscale2 = x * 480f / 800f * width / height;
-        float xscale3 = x * 800f / 480f * width / height;
-        float xscale4 = x * 800f / 480f * height / width;
-
-        float yscale = y * 480f / 800f * height / width;
-        float yscale2 = y * 480f / 800f * width / height;
-        float yscale3 = y * 800f / 480f * width / height;
-        float yscale4 = y * 800f / 480f * height / width;
-        // Only the width/height variant is applied; on an 800x480 screen it equals 1, so scale is
-        // unchanged.
-        this.transform.localScale = new Vector3(xscale2, this.transform.localScale.y, this.transform.localScale.z);
+        float xscale = x * 480f / 800f * width / height;
+        // On an 800x480 screen the factor equals 1, so scale is unchanged.
+        this.transform.localScale = new Vector3(xscale, this.transform.localScale.y, this.transform.localScale.z);
 
         float xpos = this.transform.localPosition.x * 480f / 800f * width / height;
         this.transform.localPosition = new Vector3(xpos, this.transform.localPosition.y, this.transform.localPosition.z);

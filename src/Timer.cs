@@ -53,7 +53,7 @@ public class Timer : MonoBehaviour {
 		TM.color = Color.white;
 		this.reset ();
 		this.startTime = 0;
-		this.start = Time.timeSinceLevelLoad;;
+		this.start = Time.timeSinceLevelLoad;
 		this.isStarted = true;
 		this.isPaused = false;
 	}

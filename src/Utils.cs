@@ -11,11 +11,7 @@ public class Utils
 	public static float getX(float valX) 
 	//to find the exact size of the vaiable shown accoeding to Screen
 	{
-		float f1, f2, f3;
-		f1 = valX / 800f * 100;
-		f3 = f1 / 100f;
-		f2 = f3 * Screen.width;
-		return f2;
+		return valX / 800f * 100 / 100f * Screen.width;
 	}
 	/// <summary>
 	/// This scales from a 480-high layout: 240 on a 720-high screen gives 360.
@@ -23,11 +19,7 @@ public class Utils
 	public static float getY(float valY) 
 	//to find the exact size of the vaiable shown accoeding to Screen
 	{
-		float f1, f2, f3;
-		f1 = valY / 480f * 100;
-		f3 = f1 / 100f;
-		f2 = f3 * Screen.height;
-		return f2;
+		return valY / 480f * 100 / 100f * Screen.height;
 	}
 	
 	public bool isBackKeyPressed() {
@@ -36,19 +28,11 @@ public class Utils
 	
 	public static float percX(float valX)
 	{
-		float f1, f2, f3;
-		f1 = valX / 800f * 100;
-		f3 = f1 / 100f;
-		f2 = f3 * Screen.width;
-		return f2;
+		return valX / 800f * 100 / 100f * Screen.width;
 	}
 	
 	public static float percY(float valY)
 	{
-		float f1, f2, f3;
-		f1 = valY / 480f * 100;
-		f3 = f1 / 100f;
-		f2 = f3 * Screen.height;
-		return f2;
+		return valY / 480f * 100 / 100f * Screen.height;
 	}
 }
