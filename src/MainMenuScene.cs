@@ -87,8 +87,8 @@ public class MainMenuScene : MonoBehaviour
                 {
                     audio.PlayOneShot(Click);
                     AndroidJavaObject javaObj;
-                    AndroidJavaClass si = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
-                    javaObj = si.CallStatic<AndroidJavaObject>("instance");
+                    AndroidJavaClass emailClass = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
+                    javaObj = emailClass.CallStatic<AndroidJavaObject>("instance");
                     javaObj.Call("sendEmail", AdNetworkID_Android.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME, AdNetworkID_Android.EMAIL_VERSION, AdNetworkID_Android.EMAIL_ID);
                 }
                 if (hit.collider.gameObject == MoreApps  && !isDisable)

@@ -7,7 +7,7 @@ public class garbageCollection : MonoBehaviour {
 	public GameObject liftButton;
 	public bool isLoaded;
 	bool isAnimation;
-	bool flag;
+	bool isFinished;
 
 	// Use this for initialization
 	void Start () {
@@ -16,7 +16,7 @@ public class garbageCollection : MonoBehaviour {
 		camButton.SetActive(false);
 		liftButton.SetActive(false);
 		isAnimation =  false;
-		flag = false;
+		isFinished = false;
 	}
 
 	void OnCollisionEnter(Collision col)
@@ -38,9 +38,9 @@ public class garbageCollection : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		Debug.Log("trigger enter");
-		// flag lets Finish count only once: message 2 if loaded, with the truck frozen, otherwise
-		// 3.
-		if(other.collider.tag == "Finish" &&!flag){
+		// isFinished lets Finish count only once: message 2 if loaded, with the truck frozen,
+		// otherwise 3.
+		if(other.collider.tag == "Finish" &&!isFinished){
 			if(isLoaded){
                 transform.rigidbody.isKinematic = true;
 				GameObject.Find("UiCamera").GetComponent<GameController>().GameOverMessage(2);
@@ -48,7 +48,7 @@ public class garbageCollection : MonoBehaviour {
 			else{
 				GameObject.Find("UiCamera").GetComponent<GameController>().GameOverMessage(3);
 			}	
-			flag = true;
+			isFinished = true;
 
 		}
 		

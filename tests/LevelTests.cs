@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>A level scene: the objective dialog, the truck's jobs, the buttons and the end dialogs.</summary>
+/// <summary>A level scene: the objective dialog, the truck's tasks, the buttons and the end dialogs.</summary>
 public class LevelTests : Play
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the level jobs rest on: unlocking, score, the Next button, and the level timer.</summary>
+/// <summary>The rules the levels rest on: unlocking, score, the Next button, and the level timer.</summary>
 public class RuleTests : Play
 {
     [Fact]
